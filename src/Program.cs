@@ -1,0 +1,63 @@
+using System;
+
+using ExpertPdf.RtfToPdf;
+
+namespace WinConsole_BatchConversion
+{
+    class Program
+    {
+        /// <summary>
+        /// Takes exactly three arguments; only the second (input) and third (output) paths reach
+        /// the converter.
+        /// </summary>
+        static void Main(string[] args)
+        {
+            // Any other count prints usage and returns without converting anything.
+            if ( args.Length != 3 )
+            {
+                Console.WriteLine( "Usage: batchconvert.exe <Footer String> <RtfInputFile> <PdfOutputFile>" );
+                return;
+            } // if
+                
+            // The first argument is read but never passed to the converter.
+            string param0 = args[0];
+            string param1 = args[1];
+            string param2 = args[2];
+
+            try
+            {		
+		        // Create a PDF converter instance
+		        PdfConverter converter = new PdfConverter();
+
+                // set the converter options
+                converter.LicenseKey = "YOUR-LICENSE-KEY";
+                // Margins are fixed here rather than taken from the arguments.
+                converter.PdfDocumentOptions.LeftMargin = 30;
+                converter.PdfDocumentOptions.RightMargin = 20;
+                converter.PdfDocumentOptions.TopMargin = 30;
+                converter.PdfDocumentOptions.BottomMargin = 10;
+
+                // set if a header should be displayed
+                converter.PdfDocumentOptions.ShowHeader = false;
+
+                // set if a footer should be displayed
+                converter.PdfDocumentOptions.ShowFooter = false;
+
+                // Any conversion exception ends the program quietly with no message, so a failed
+                // run looks like a successful one.
+                try
+                {
+                    // perform the conversion
+                    converter.SavePdfFromRtfFileToFile( param1, param2 );
+                }
+                catch ( Exception )
+                {
+                    return;
+                } // try
+            }
+            finally
+            {
+            } 
+        }	
+    }
+}

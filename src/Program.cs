@@ -7,7 +7,7 @@ namespace WinConsole_BatchConversion
     class Program
     {
         /// <summary>
-        /// Takes exactly three arguments; only the second (input) and third (output) paths reach
+        /// Takes exactly three arguments, which all reach
         /// the converter.
         /// </summary>
         static void Main(string[] args)
@@ -19,7 +19,6 @@ namespace WinConsole_BatchConversion
                 return;
             } // if
                 
-            // The first argument is read but never passed to the converter.
             string param0 = args[0];
             string param1 = args[1];
             string param2 = args[2];
@@ -41,17 +40,20 @@ namespace WinConsole_BatchConversion
                 converter.PdfDocumentOptions.ShowHeader = false;
 
                 // set if a footer should be displayed
-                converter.PdfDocumentOptions.ShowFooter = false;
+                converter.PdfDocumentOptions.ShowFooter = true;
+                converter.PdfDocumentOptions.FooterText = param0;
 
-                // Any conversion exception ends the program quietly with no message, so a failed
+                // A conversion exception is printed and sets exit code 1, so no failed
                 // run looks like a successful one.
                 try
                 {
                     // perform the conversion
                     converter.SavePdfFromRtfFileToFile( param1, param2 );
                 }
-                catch ( Exception )
+                catch ( Exception e )
                 {
+                    Console.WriteLine( e.Message );
+                    Environment.ExitCode = 1;
                     return;
                 } // try
             }

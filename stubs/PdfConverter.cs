@@ -1,5 +1,4 @@
-// Stand-in for the converter library, which no registry serves: RtfPipe reads the RTF, and
-// MigraDocCore lays its paragraphs out as plain text on PDF pages.
+// Stand-in for the converter library, built on RtfPipe and MigraDocCore.
 using System.IO;
 using System.Net;
 using System.Text;
@@ -9,11 +8,11 @@ using MigraDocCore.Rendering;
 
 namespace ExpertPdf.RtfToPdf
 {
-    // The four margins, in points, are the page setup's own.
     public class PdfDocumentOptions : PageSetup
     {
         public bool ShowHeader { get; set; }
         public bool ShowFooter { get; set; }
+        public string FooterText { get; set; }
     }
 
     public class PdfConverter
@@ -25,14 +24,19 @@ namespace ExpertPdf.RtfToPdf
         {
             Encoding.RegisterProvider( CodePagesEncodingProvider.Instance );
             string html = RtfPipe.Rtf.ToHtml( File.ReadAllText( rtfFile ) );
-            Document document = new Document();
+            Document document = new();
             Section section = document.AddSection();
             section.PageSetup = PdfDocumentOptions.Clone();
             foreach ( Match paragraph in Regex.Matches( html, "<p\\b[^>]*>(.*?)</p>", RegexOptions.Singleline ) )
             {
                 section.AddParagraph( WebUtility.HtmlDecode( Regex.Replace( paragraph.Groups[1].Value, "<[^>]*>", "" ) ) );
             } // foreach
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer( true ) { Document = document };
+            if ( PdfDocumentOptions.ShowFooter )
+            {
+                section.PageSetup.BottomMargin += 40;
+                section.Footers.Primary.AddParagraph( PdfDocumentOptions.FooterText );
+            } // if
+            PdfDocumentRenderer renderer = new( true ) { Document = document };
             renderer.RenderDocument();
             renderer.PdfDocument.Save( pdfFile );
         }

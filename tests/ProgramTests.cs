@@ -22,7 +22,7 @@ public class ProgramTests
         Run( "Footer", "in.rtf", "out.pdf" );
         using ( PdfDocument pdf = PdfDocument.Open( "out.pdf" ) )
         {
-            Assert.Equal( "First one.\nSecond &", ContentOrderTextExtractor.GetText( pdf.GetPage( 1 ) ) );
+            Assert.Equal( "Footer\nFirst one.\nSecond &", ContentOrderTextExtractor.GetText( pdf.GetPage( 1 ) ) );
             Assert.Equal( 30, pdf.GetPage( 1 ).Letters[0].BoundingBox.Left, 0 );
         } // using
     }
@@ -34,9 +34,9 @@ public class ProgramTests
     }
 
     [Fact]
-    public void FailsQuietlyOnMissingInput()
+    public void ReportsMissingInput()
     {
-        Assert.Equal( "", Run( "Footer", "missing.rtf", "missing.pdf" ) );
-        Assert.False( File.Exists( "missing.pdf" ) );
+        Assert.Contains( "missing.rtf", Run( "Footer", "missing.rtf", "missing.pdf" ) );
+        Assert.Equal( 1, Environment.ExitCode );
     }
 }

@@ -19,9 +19,9 @@ namespace WinConsole_BatchConversion
                 return;
             } // if
                 
-            string param0 = args[0];
-            string param1 = args[1];
-            string param2 = args[2];
+            string footer = args[0];
+            string rtfFile = args[1];
+            string pdfFile = args[2];
 
             try
             {		
@@ -41,14 +41,14 @@ namespace WinConsole_BatchConversion
 
                 // set if a footer should be displayed
                 converter.PdfDocumentOptions.ShowFooter = true;
-                converter.PdfDocumentOptions.FooterText = param0;
+                converter.PdfDocumentOptions.FooterText = footer;
 
                 // A conversion exception is printed and sets exit code 1, so no failed
                 // run looks like a successful one.
                 try
                 {
                     // perform the conversion
-                    converter.SavePdfFromRtfFileToFile( param1, param2 );
+                    converter.SavePdfFromRtfFileToFile( rtfFile, pdfFile );
                 }
                 catch ( Exception e )
                 {
